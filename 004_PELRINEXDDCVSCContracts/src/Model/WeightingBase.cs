@@ -1,0 +1,9 @@
+namespace PELRINEX.DDC.VSC.Contracts.Model
+{
+    public enum WeightingBase
+    {
+        Person,
+
+        Household
+    }
+}
