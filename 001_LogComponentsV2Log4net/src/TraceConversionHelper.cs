@@ -35,19 +35,19 @@ namespace LogComponentsV2.Log4net
                 return null;
             }
 
-            // Notice sits above Info in log4net, yet is mapped to Verbose here.
             if (log4netLogLevel.Equals(Level.Debug) ||
                 log4netLogLevel.Equals(Level.Fine) ||
                 log4netLogLevel.Equals(Level.Finer) ||
                 log4netLogLevel.Equals(Level.Finest) ||
-                log4netLogLevel.Equals(Level.Notice) ||
                 log4netLogLevel.Equals(Level.Trace) ||
                 log4netLogLevel.Equals(Level.Verbose))
             {
                 return TraceEventType.Verbose;
             }
 
-            if (log4netLogLevel.Equals(Level.Info))
+            // Notice sits between Info and Warn in log4net and is reported as Information.
+            if (log4netLogLevel.Equals(Level.Info) ||
+                log4netLogLevel.Equals(Level.Notice))
             {
                 return TraceEventType.Information;
             }
@@ -77,9 +77,9 @@ namespace LogComponentsV2.Log4net
         {
             if (Enum.TryParse(eventType, true, out TraceEventType parsedEventType))
             {
-                // A numeric string that parses to an undefined value gives a null level here, so
-                // ToString throws.
-                return ConvertToLog4netLevel(parsedEventType).ToString();
+                // A numeric string that parses to an undefined value gives no level and comes back
+                // unchanged.
+                return ConvertToLog4netLevel(parsedEventType)?.ToString() ?? eventType;
             }
 
             return eventType;

@@ -75,15 +75,14 @@ namespace LogComponentsV2
             _attributes.TryAdd(name, CreateAttributeEntry(value));
         }
         /// <summary>
-        /// Order is the current count, so removals can make a later entry reuse an existing order:
-        /// with orders 0,1,2, removing 0 and adding gives 2 again.
+        /// Order is one past the highest order held, so after removals a new entry still sorts last.
         /// </summary>
         private OrderedAttributeEntry CreateAttributeEntry(object value)
         {
-            return new OrderedAttributeEntry(value, _attributes.Count);
+            return new OrderedAttributeEntry(value, _attributes.IsEmpty ? 0 : _attributes.Values.Max(entry => entry.Order) + 1);
         }
         /// <summary>
-        /// Overwriting an existing name also gives it a new order taken from the current count.
+        /// Overwriting an existing name also gives it a new order, one past the highest held.
         /// </summary>
         public void SetAttribute(string name, object value)
         {

@@ -8,6 +8,7 @@ namespace LogComponentsV2
         Error,
         Business,
         Generic,
-        Performance
+        Performance,
+        Framework
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using PELRINEX.DDC.VSC.Contracts.Properties;
-using PELRINEX.DDC.VSC.Contracts.Helpers;
 
 namespace PELRINEX.DDC.VSC.Contracts.Model
 {

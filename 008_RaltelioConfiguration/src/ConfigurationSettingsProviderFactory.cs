@@ -1,0 +1,10 @@
+namespace Raltelio.Configuration
+{
+    public class ConfigurationSettingsProviderFactory
+    {
+        public IConfigurationSettingsProvider CreateDefault()
+        {
+            return new AppSettingsConfigurationSettingsProvider();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace Examples
+{
+    /// <summary>
+    /// Runs the example of the part named by the first argument.
+    /// </summary>
+    internal static class Program
+    {
+        private static int Main(string[] args)
+        {
+            switch (args.Length > 0 ? args[0] : null)
+            {
+                case "logging":
+                    LoggingExample.Run();
+                    return 0;
+                default:
+                    Console.WriteLine("usage: Examples.exe logging");
+                    return 1;
+            }
+        }
+    }
+}
