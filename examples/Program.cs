@@ -14,8 +14,11 @@ namespace Examples
                 case "logging":
                     LoggingExample.Run();
                     return 0;
+                case "crosscutting":
+                    CrossCuttingExample.Run();
+                    return 0;
                 default:
-                    Console.WriteLine("usage: Examples.exe logging");
+                    Console.WriteLine("usage: Examples.exe logging|crosscutting");
                     return 1;
             }
         }

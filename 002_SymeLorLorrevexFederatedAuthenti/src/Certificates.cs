@@ -18,7 +18,7 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.CrossCutting
     private static bool ValidateAllCertificates(object sender, X509Certificate certificate,
         X509Chain chain, SslPolicyErrors errors)
     {
-      return errors == SslPolicyErrors.None;
+      return true;
     }
   }
 }

@@ -99,12 +99,11 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.CrossCutting
     }
 
     /// <summary>
-    /// Throws when the connection string is absent or empty. The EpmConnectionEnabled flag is not
-    /// consulted.
+    /// Throws when the connection is not enabled or its connection string is absent or empty.
     /// </summary>
     public static string GetEpmConnectionString()
     {
-      if (string.IsNullOrEmpty(EpmConnectionString))
+      if (!EpmConnectionEnabled || string.IsNullOrEmpty(EpmConnectionString))
       {
         throw new Exception("Epm connection is not enabled");
       }

@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using SymeLor.Lorrevex.FederatedAuthentication.CrossCutting;
+using Xunit;
+
+namespace Components.Tests.CrossCutting
+{
+    public class ConfigurationHelperTests
+    {
+        [Fact]
+        public void ReadsTypedAppSettingsAndConnectionStrings()
+        {
+            Assert.Equal(3, ConfigurationHelper.GetAppSettingsValue<int>("RetryCount"));
+            Assert.True(ConfigurationHelper.GetAppSettingsValue("Verbose", false));
+            Assert.Equal("hello", ConfigurationHelper.GetAppSettingsString("Greeting"));
+            Assert.Equal("Server=epm;Database=Epm", ConfigurationHelper.GetConnectionString("EpmConnection"));
+            Assert.Equal(Path.GetFullPath("temp-folder"), Path.GetFullPath(ConfigurationHelper.TempFolder));
+            Assert.True(Directory.Exists(ConfigurationHelper.TempFolder));
+        }
+
+        [Fact]
+        public void EmptyOrMissingSettingsGiveTheDefaultOrThrow()
+        {
+            Assert.Equal("fallback", ConfigurationHelper.GetAppSettingsString("Blank", "fallback"));
+            Assert.Equal(5, ConfigurationHelper.GetAppSettingsValue("Missing", 5));
+            Assert.False(ConfigurationHelper.HasAppSettingsValue("Blank"));
+            Assert.Equal("App settings with key 'Missing' doesn't exists.",
+                Assert.Throws<Exception>(() => ConfigurationHelper.GetAppSettingsValue<int>("Missing")).Message);
+            Assert.Throws<Exception>(() => ConfigurationHelper.GetAppSettingsString("Blank"));
+            Assert.Throws<FormatException>(() => ConfigurationHelper.GetAppSettingsValue<int>("Greeting"));
+            Assert.False(ConfigurationHelper.HasConnectionString("Missing"));
+            Assert.Equal("Connection string 'Missing' doesn't exists.",
+                Assert.Throws<Exception>(() => ConfigurationHelper.GetConnectionString("Missing")).Message);
+            Assert.Throws<ArgumentNullException>(() => ConfigurationHelper.GetAppSettingsString(""));
+        }
+
+        [Fact]
+        public void EpmConnectionIsGivenOnlyWhenEnabled()
+        {
+            Assert.False(ConfigurationHelper.EpmConnectionEnabled);
+            Assert.Equal("Server=epm;Database=Epm", ConfigurationHelper.EpmConnectionString);
+            Assert.Equal("Epm connection is not enabled",
+                Assert.Throws<Exception>(() => ConfigurationHelper.GetEpmConnectionString()).Message);
+
+            var config = Path.Combine(Path.GetTempPath(), "epm-enabled.config");
+            File.WriteAllText(config, "<configuration><appSettings><add key=\"EpmConnectionEnabled\" value=\"true\" /></appSettings>"
+                + "<connectionStrings><add name=\"EpmConnection\" connectionString=\"Server=epm2\" /></connectionStrings></configuration>");
+            var domain = AppDomain.CreateDomain("epm", null, new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = config
+            });
+            try
+            {
+                domain.DoCallBack(ReadEpmConnectionString);
+                Assert.Equal("Server=epm2", domain.GetData("epm"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void ReadEpmConnectionString()
+        {
+            AppDomain.CurrentDomain.SetData("epm", ConfigurationHelper.GetEpmConnectionString());
+        }
+    }
+}
