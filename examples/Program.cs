@@ -17,8 +17,11 @@ namespace Examples
                 case "crosscutting":
                     CrossCuttingExample.Run();
                     return 0;
+                case "vsc":
+                    VscExample.Run();
+                    return 0;
                 default:
-                    Console.WriteLine("usage: Examples.exe logging|crosscutting");
+                    Console.WriteLine("usage: Examples.exe logging|crosscutting|vsc");
                     return 1;
             }
         }

@@ -71,9 +71,8 @@ namespace PELRINEX.DDC.VSC.Contracts.Model
         /// <returns>A hash code.</returns>
         public override int GetHashCode()
         {
-            // Hashes Id although Equals compares Label, so two equal panels with different Ids get
-            // different hash codes in hashed collections.
-            return Id.GetHashCode();
+            // Hashes Label, the only member that Equals compares.
+            return Label.GetHashCode();
         }
 
         /// <summary>

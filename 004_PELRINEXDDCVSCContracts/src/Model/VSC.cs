@@ -225,14 +225,15 @@ namespace PELRINEX.DDC.VSC.Contracts.Model
 						while (reader.IsStartElement(nameof(BroadcastBase)))
 						{
 							BroadcastBase item;
-							// The Type attribute picks the concrete class. Only Broadcast and
-							// TimeSegment are recognised here, so an Advertising item written by
-							// WriteXml as Type="Advertising" cannot be read back through this
-							// list.
+							// The Type attribute picks the concrete class.
 							var typename = reader.GetAttribute("Type");
 							if (typename == nameof(Broadcast))
 							{
 								item = new Broadcast();
+							}
+							else if (typename == nameof(Advertising))
+							{
+								item = new Advertising();
 							}
 							else if (typename == nameof(TimeSegment))
 							{
@@ -407,11 +408,15 @@ namespace PELRINEX.DDC.VSC.Contracts.Model
 
 		public override void ReadXml(XmlReader reader)
 		{
+			var rootName = reader.Name;
 			base.ReadXml(reader);
 			// ProgramId must directly follow Title; the end element of the Broadcast root is then
-			// consumed here rather than in the base class.
+			// consumed here rather than in the base class, unless a subclass's fields follow.
 			ProgramId = XmlConvert.ToInt32(reader.ReadElementString(nameof(ProgramId)));
-			reader.ReadEndElement();
+			if (reader.NodeType == XmlNodeType.EndElement && reader.Name == rootName)
+			{
+				reader.ReadEndElement();
+			}
 		}
 
 		public override void WriteXml(XmlWriter writer)
@@ -444,8 +449,6 @@ namespace PELRINEX.DDC.VSC.Contracts.Model
 			PriceGroup = XmlConvert.ToByte(reader.ReadElementString(nameof(PriceGroup)));
 			AdvertisingHour = XmlConvert.ToByte(reader.ReadElementString(nameof(AdvertisingHour)));
 			BlockNumber = XmlConvert.ToByte(reader.ReadElementString(nameof(BlockNumber)));
-			// Broadcast.ReadXml has already consumed an end element, so this call closes one more
-			// level than the item's own element.
 			reader.ReadEndElement();
 		}
 
@@ -534,6 +537,10 @@ namespace PELRINEX.DDC.VSC.Contracts.Model
 					{
 						Broadcast = new Broadcast();
 					}
+					else if (typename == nameof(Advertising))
+					{
+						Broadcast = new Advertising();
+					}
 					else if (typename == nameof(TimeSegment))
 					{
 						Broadcast = new TimeSegment();
@@ -613,9 +620,7 @@ namespace PELRINEX.DDC.VSC.Contracts.Model
 							}
 							else
 							{
-								// The message names "FactValues", though the element looked for is
-								// FactDefinitionValues.
-								throw new XmlException(String.Format(CultureInfo.InvariantCulture, LocalizedResources.XmlExpectedElementNotFound, "FactValues"));
+								throw new XmlException(String.Format(CultureInfo.InvariantCulture, LocalizedResources.XmlExpectedElementNotFound, "FactDefinitionValues"));
 							}
 							reader.ReadEndElement();
 						}
@@ -912,11 +917,12 @@ namespace PELRINEX.DDC.VSC.Contracts.Model
 		}
 		public void ReadXml(XmlReader reader)
 		{
-			if (reader.ReadToDescendant(nameof(Reference)))
+			if (reader.ReadToDescendant(nameof(AnalysisType)))
 			{
-				// Reference, Definition and Protocol must appear in this order. ReadElementString
+				AnalysisType = (AnalysisType)Enum.Parse(typeof(AnalysisType), reader.ReadElementString());
+				// Reference, Definition and Protocol must follow in this order. ReadElementString
 				// never returns null, so the null fallbacks have no effect here.
-				Reference = reader.ReadElementString() ?? String.Empty;
+				Reference = reader.ReadElementString(nameof(Reference)) ?? String.Empty;
 				Definition = reader.ReadElementString(nameof(Definition)) ?? String.Empty;
 				Protocol = reader.ReadElementString(nameof(Protocol)) ?? String.Empty;
 
@@ -939,13 +945,11 @@ namespace PELRINEX.DDC.VSC.Contracts.Model
 			}
 			else
 			{
-				throw new XmlException(String.Format(CultureInfo.InvariantCulture, LocalizedResources.XmlExpectedElementNotFound, nameof(Reference)));
+				throw new XmlException(String.Format(CultureInfo.InvariantCulture, LocalizedResources.XmlExpectedElementNotFound, nameof(AnalysisType)));
 			}
 		}
 		public void WriteXml(XmlWriter writer)
 		{
-			// AnalysisType is written first, but ReadXml starts at the Reference descendant and
-			// never reads it back, so after a round trip AnalysisType holds its default value.
 			writer.WriteElementString(nameof(AnalysisType), AnalysisType.ToString());
 			writer.WriteElementString(nameof(Reference), Reference ?? string.Empty);
 			writer.WriteElementString(nameof(Definition), Definition ?? string.Empty);
