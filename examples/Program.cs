@@ -20,8 +20,13 @@ namespace Examples
                 case "vsc":
                     VscExample.Run();
                     return 0;
+                case "media":
+                    MediaExample.Run();
+                    return 0;
+                case "zenmelin":
+                    return ZenmelinExample.Run(args);
                 default:
-                    Console.WriteLine("usage: Examples.exe logging|crosscutting|vsc");
+                    Console.WriteLine("usage: Examples.exe logging|crosscutting|vsc|media|zenmelin");
                     return 1;
             }
         }
