@@ -25,8 +25,10 @@ namespace Examples
                     return 0;
                 case "zenmelin":
                     return ZenmelinExample.Run(args);
+                case "token":
+                    return TokenExample.Run(args);
                 default:
-                    Console.WriteLine("usage: Examples.exe logging|crosscutting|vsc|media|zenmelin");
+                    Console.WriteLine("usage: Examples.exe logging|crosscutting|vsc|media|zenmelin|token");
                     return 1;
             }
         }

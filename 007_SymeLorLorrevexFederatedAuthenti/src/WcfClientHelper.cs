@@ -62,7 +62,16 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.Client
             var address = new EndpointAddress(options.ServiceAddress);
             var channelFactory = new System.ServiceModel.ChannelFactory<TChannel>(wsFederationHttpBinding, address);
 
-            return channelFactory.CreateChannelWithIssuedToken(federationToken);
+            return CreateChannelWithIssuedToken(channelFactory, federationToken);
+        }
+
+        /// <summary>
+        /// Kept apart so that a runtime without this method (Mono) fails only here, after the token
+        /// has been requested.
+        /// </summary>
+        private static TChannel CreateChannelWithIssuedToken<TChannel>(ChannelFactory<TChannel> channelFactory, SecurityToken token)
+        {
+            return channelFactory.CreateChannelWithIssuedToken(token);
         }
 
         public static void AcceptUntrustedCertificates()

@@ -1,6 +1,4 @@
-using System;
 using System.Diagnostics;
-using System.IO;
 using System.Text;
 using Xunit;
 
@@ -15,9 +13,7 @@ namespace Components.Tests.CrossCutting
         [Fact]
         public void PasswordIsMaskedWithBackspaceAndTheColourIsRestored()
         {
-            var baseDirectory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            var exe = Path.Combine(baseDirectory.FullName, "..", "..", "..", "..", "examples", "bin",
-                baseDirectory.Parent.Name, "net48", "Examples.exe");
+            var exe = RepositoryPath.Of("examples", "net48", "Examples.exe");
             var start = new ProcessStartInfo("script", $"-qefc \"mono '{exe}' crosscutting\" /dev/null")
             {
                 RedirectStandardInput = true,
