@@ -8,22 +8,18 @@ using Xunit;
 
 namespace Components.Tests.Client
 {
-    public class WcfClientHelperTests : IClassFixture<TokenServiceFixture>
+    public class WcfClientHelperTests
     {
-        private readonly string _server;
-
-        public WcfClientHelperTests(TokenServiceFixture service)
-        {
-            _server = service.ServerAddress;
-        }
-
         [Fact]
         public void ChannelIsRefusedWhenNoTokenIsIssued()
         {
             var options = new FederatedAuthenticationWcfClientOptions
             {
                 ServiceAddress = "https://127.0.0.1:8734/media",
-                TokenOptions = new AccessTokenOptions { ServerAddress = _server, ClientId = "media-client", ClientSecret = "wrong", Scope = "media" }
+                TokenOptions = new AccessTokenOptions
+                {
+                    ServerAddress = "http://127.0.0.1:" + TokenServiceFixture.FreePort(), ClientId = "media-client", ClientSecret = "media-secret", Scope = "media"
+                }
             };
 
             var error = Assert.Throws<Exception>(() => WcfClientHelper.CreateFederatedServiceChannel<IMediaService>(options));
