@@ -8,7 +8,7 @@ namespace LogComponentsV2.Log4net
         public object Format(LoggingEvent loggingEvent)
         {
             // Returns a nullable trace type, so unmapped levels format as null.
-            return TraceConversionHelper.ConvertToTraceEventType(loggingEvent.Level.Name);
+            return TraceConversionHelper.ConvertToTraceEventType(loggingEvent.Level);
         }
     }
 }

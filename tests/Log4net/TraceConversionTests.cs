@@ -15,8 +15,10 @@ namespace Components.Tests.Log4net
             Assert.Equal("Critical", TraceConversionHelper.ConvertToTraceEventType("FATAL"));
             Assert.Equal("WARN", TraceConversionHelper.ConvertToLog4netLevel("warning"));
             Assert.Equal("INFO", TraceConversionHelper.ConvertToLog4netLevel("Start"));
-            Assert.Equal("Error", new TraceLevelLayout().Format(new LoggingEvent(
+            Assert.Equal<object>(TraceEventType.Error, new TraceLevelLayout().Format(new LoggingEvent(
                 new LoggingEventData { Level = Level.Error, TimeStampUtc = DateTime.UtcNow })));
+            Assert.Null(new TraceLevelLayout().Format(new LoggingEvent(
+                new LoggingEventData { Level = Level.Alert, TimeStampUtc = DateTime.UtcNow })));
         }
 
         [Fact]
