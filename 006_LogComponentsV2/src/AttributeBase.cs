@@ -46,7 +46,7 @@ namespace LogComponentsV2
         {
             // A null argument gives an empty set; otherwise entries take orders 0, 1, 2... in the
             // source dictionary's enumeration order.
-            Attributes = attributes != null ? new ConcurrentDictionary<string, object>(attributes) : new ConcurrentDictionary<string, object>();
+            Attributes = attributes != null ? new ReadOnlyDictionary<string, object>(attributes) : null;
         }
 
         private IReadOnlyDictionary<string, object> CreatedOrderedDictionary()

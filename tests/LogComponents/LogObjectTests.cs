@@ -44,6 +44,14 @@ namespace Components.Tests.LogComponents
         }
 
         [Fact]
+        public void AttributesGivenToTheConstructorKeepTheSourceOrder()
+        {
+            var names = new[] { "zeta", "alpha", "mike", "bravo", "yankee", "charlie", "xray" };
+            var logObject = new LogObject("m", "e", names.ToDictionary(name => name, name => (object)name));
+            Assert.Equal(names, logObject.Attributes.Keys.ToArray());
+        }
+
+        [Fact]
         public void ItemNamesMustNotBeEmpty()
         {
             Assert.Throws<ArgumentNullException>(() => new LogObject().AddItem(""));
