@@ -1,5 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Xml;
+using System.Xml.Serialization;
 using PELRINEX.DDC.VSC.Contracts.Model;
 using Xunit;
 
@@ -45,6 +49,22 @@ namespace Components.Tests.VscContracts
             Assert.Equal(250, advertising.BlockNumber);
             Assert.Equal("Channel 7", read[1].StationName);
             Assert.Empty(Xml.Read<BroadcastList>(Xml.Write(new BroadcastList { Name = "Empty" })));
+        }
+
+        [Fact]
+        public void BroadcastsAreReadThroughAReaderThatReportsWhitespace()
+        {
+            var list = new BroadcastList { Name = "Evening" };
+            list.Add(Item<Broadcast>("News", 11));
+            list.Add(Item<Broadcast>("Sport", 12));
+
+            // Only the end of each ProgramId is followed by a line break.
+            var xml = Regex.Replace(Xml.Write(list), @">\s+<", "><").Replace("</ProgramId>", "</ProgramId>\r\n");
+            using (var reader = XmlReader.Create(new StringReader(xml)))
+            {
+                var read = (BroadcastList)new XmlSerializer(typeof(BroadcastList)).Deserialize(reader);
+                Assert.Equal(new[] { 11, 12 }, read.Cast<Broadcast>().Select(i => i.ProgramId).ToArray());
+            }
         }
 
         [Fact]

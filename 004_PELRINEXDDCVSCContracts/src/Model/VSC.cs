@@ -413,7 +413,7 @@ namespace PELRINEX.DDC.VSC.Contracts.Model
 			// ProgramId must directly follow Title; the end element of the Broadcast root is then
 			// consumed here rather than in the base class, unless a subclass's fields follow.
 			ProgramId = XmlConvert.ToInt32(reader.ReadElementString(nameof(ProgramId)));
-			if (reader.NodeType == XmlNodeType.EndElement && reader.Name == rootName)
+			if (reader.MoveToContent() == XmlNodeType.EndElement && reader.Name == rootName)
 			{
 				reader.ReadEndElement();
 			}
