@@ -229,6 +229,7 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.Client
                         serverAddress.EnsureTrailingSlash(), StringComparison.OrdinalIgnoreCase))
                 {
                     _tokenValidationServer = serverAddress.EnsureTrailingSlash();
+                    _tokenValidationParameters = null;
 
                     JwtSecurityTokenHandler.InboundClaimTypeMap = new Dictionary<string, string>();
 

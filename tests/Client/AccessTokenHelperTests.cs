@@ -64,6 +64,9 @@ namespace Components.Tests.Client
             var refused = await AccessTokenHelper.ValidateTokenAsync(_server, tampered);
             Assert.False(refused.Success);
             Assert.Contains("Signature validation failed", refused.ErrroMessage);
+            var unreachable = "http://127.0.0.1:" + TokenServiceFixture.FreePort();
+            Assert.False((await AccessTokenHelper.ValidateTokenAsync(unreachable, token)).Success);
+            Assert.False((await AccessTokenHelper.ValidateTokenAsync(unreachable, token)).Success);
             Assert.Equal("ServerAddress is empty", (await AccessTokenHelper.ValidateTokenAsync("", token)).ErrroMessage);
             Assert.Equal("Token is empty", (await AccessTokenHelper.ValidateTokenAsync(_server, null)).ErrroMessage);
         }
