@@ -17,6 +17,11 @@ namespace LogComponentsV2.Log4net
             return LogManager.GetRepository();
         }
 
+        /// <summary>
+        /// NoInlining keeps this method as the frame that GetCallingClassFullName skips, so the
+        /// logger is named after the caller even where the JIT would inline a method this small.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static ILog GetCurrentClassLogger()
         {
             var callingClassName = GetCallingClassFullName();
