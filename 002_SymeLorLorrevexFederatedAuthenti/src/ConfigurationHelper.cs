@@ -65,7 +65,7 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.CrossCutting
       }
 
       // Value already known to be missing
-      if (_noConnectionStrings.Contains(name))
+      if (_noConnectionStrings.ContainsKey(name))
       {
         return false;
       }
@@ -78,12 +78,12 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.CrossCutting
       // Load required value
       if (ConfigurationManager.ConnectionStrings[name] == null)
       {
-        _noConnectionStrings.Add(name);
+        _noConnectionStrings[name] = true;
         return false;
       }
       else
       {
-        _connectionStrings.Add(name, ConfigurationManager.ConnectionStrings[name].ConnectionString);
+        _connectionStrings[name] = ConfigurationManager.ConnectionStrings[name].ConnectionString;
         return true;
       }
     }
@@ -212,7 +212,7 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.CrossCutting
       }
 
       // Value already known to be missing
-      if (_noAppSettings.Contains(name))
+      if (_noAppSettings.ContainsKey(name))
       {
         return false;
       }
@@ -225,12 +225,12 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.CrossCutting
       // Load required value
       if (ConfigurationManager.AppSettings.AllKeys.Contains(name) && !string.IsNullOrEmpty(ConfigurationManager.AppSettings[name]))
       {
-        _appSettings.Add(name, ConfigurationManager.AppSettings[name]);
+        _appSettings[name] = ConfigurationManager.AppSettings[name];
         return true;
       }
       else
       {
-        _noAppSettings.Add(name);
+        _noAppSettings[name] = true;
         return false;
       }
     }
@@ -238,11 +238,12 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.CrossCutting
 
     #region Variable cache
 
-    private static Dictionary<string, string> _connectionStrings = new Dictionary<string, string>();
-    private static HashSet<string> _noConnectionStrings = new HashSet<string>();
+    // Concurrent, since requests of a web application look up and add names at the same time.
+    private static ConcurrentDictionary<string, string> _connectionStrings = new ConcurrentDictionary<string, string>();
+    private static ConcurrentDictionary<string, bool> _noConnectionStrings = new ConcurrentDictionary<string, bool>();
 
-    private static Dictionary<string, string> _appSettings = new Dictionary<string, string>();
-    private static HashSet<string> _noAppSettings = new HashSet<string>();
+    private static ConcurrentDictionary<string, string> _appSettings = new ConcurrentDictionary<string, string>();
+    private static ConcurrentDictionary<string, bool> _noAppSettings = new ConcurrentDictionary<string, bool>();
 
     private static string _tempFolder = null;
 

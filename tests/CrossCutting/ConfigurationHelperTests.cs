@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using SymeLor.Lorrevex.FederatedAuthentication.CrossCutting;
 using Xunit;
 
@@ -32,6 +34,47 @@ namespace Components.Tests.CrossCutting
             Assert.Equal("Connection string 'Missing' doesn't exists.",
                 Assert.Throws<Exception>(() => ConfigurationHelper.GetConnectionString("Missing")).Message);
             Assert.Throws<ArgumentNullException>(() => ConfigurationHelper.GetAppSettingsString(""));
+        }
+
+        [Fact]
+        public void ThreadsLookingUpTheSameNewSettingAtOnceAllGetIt()
+        {
+            // Each round starts from an empty cache in a domain of its own.
+            for (var round = 0; round < 3; round++)
+            {
+                var domain = AppDomain.CreateDomain("lookup", null, AppDomain.CurrentDomain.SetupInformation);
+                try
+                {
+                    domain.DoCallBack(LookUpSharedSettingsAtOnce);
+                    Assert.Null(domain.GetData("error"));
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+            }
+        }
+
+        private static void LookUpSharedSettingsAtOnce()
+        {
+            var start = new ManualResetEventSlim();
+            var threads = Enumerable.Range(0, 8).Select(i => new Thread(() =>
+            {
+                start.Wait();
+                try
+                {
+                    Assert.Equal("shared", ConfigurationHelper.GetAppSettingsString("Shared"));
+                    Assert.Equal("Server=shared", ConfigurationHelper.GetConnectionString("Shared"));
+                }
+                catch (Exception ex)
+                {
+                    AppDomain.CurrentDomain.SetData("error", ex.Message);
+                }
+            })).ToList();
+            threads.ForEach(thread => thread.Start());
+            Thread.Sleep(50);
+            start.Set();
+            threads.ForEach(thread => thread.Join());
         }
 
         [Fact]
