@@ -9,7 +9,7 @@ namespace Components.Tests.MediaContracts
 {
     public class DataContractTests
     {
-        private static T RoundTrip<T>(T value)
+        internal static T RoundTrip<T>(T value)
         {
             var serializer = new DataContractSerializer(typeof(T));
             var stream = new MemoryStream();

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Components.Tests.MediaContracts;
 using PELRINEX.DDC.VSC.Contracts.Model.Search;
 using Xunit;
 
@@ -47,6 +48,18 @@ namespace Components.Tests.VscContracts
                 Xml.ReadError<BroadcastSearch>(xml.Replace("&lt;Key&gt;Title&lt;", "&lt;Key&gt;Station&lt;")));
             Assert.Equal("Erwartetes Element 'AllCriteria' nicht gefunden", Xml.ReadError<BroadcastSearch>("<BroadcastSearch />"));
             Assert.Throws<ArgumentNullException>(() => search.Add(null));
+        }
+
+        [Fact]
+        public void CriteriaReadThroughTheirDataContractKeepTheirDescriptions()
+        {
+            var date = DataContractTests.RoundTrip(new DynamicDateCriterion { Start = Start, End = Start.AddDays(6) });
+            var text = DataContractTests.RoundTrip(new DynamicTextCriterion { Mask = "Sport*" });
+            var encoding = DataContractTests.RoundTrip(new EncodingCriterion { TAVon = 5, PGVon = 12, BNVon = 3, TABis = 9, PGBis = 12, BNBis = 7, Negated = true });
+
+            Assert.Equal(Start.ToShortDateString() + " - " + Start.AddDays(6).ToShortDateString(), date.ToString());
+            Assert.Equal("Sport*", text.ToString());
+            Assert.Equal("Not 05 12 00 03 - 09 12 00 07", encoding.ToString());
         }
 
         [Fact]

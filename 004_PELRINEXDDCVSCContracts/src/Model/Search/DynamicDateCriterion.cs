@@ -15,10 +15,16 @@ namespace PELRINEX.DDC.VSC.Contracts.Model.Search
 	public sealed class DynamicDateCriterion : DynamicCriterion
 	{
 		/// <summary>
-		/// The inner criterion is created at construction, so Start and End never hit a null holder
-		/// when the object is built normally.
+		/// The inner criterion is created at construction, and again before the data contract is
+		/// read, so Start and End never hit a null holder.
 		/// </summary>
 		private AbsoluteDateCriterion _innerCriterion = new AbsoluteDateCriterion();
+
+		[OnDeserializing]
+		private void OnDeserializing(StreamingContext context)
+		{
+			_innerCriterion = new AbsoluteDateCriterion();
+		}
 				
 		[DataMember(IsRequired = true)]
 		public DateTime Start

@@ -14,6 +14,13 @@ namespace PELRINEX.DDC.VSC.Contracts.Model.Search
 	public sealed class DynamicTextCriterion : DynamicCriterion
 	{
 		private TitleCriterion _innerCriterion = new TitleCriterion();
+
+		// The data contract is read without running the initializer above.
+		[OnDeserializing]
+		private void OnDeserializing(StreamingContext context)
+		{
+			_innerCriterion = new TitleCriterion();
+		}
 				
 		[DataMember(IsRequired = true)]
 		public string Mask

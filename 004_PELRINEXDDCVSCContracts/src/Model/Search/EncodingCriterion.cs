@@ -95,8 +95,8 @@ namespace PELRINEX.DDC.VSC.Contracts.Model.Search
                 return string.Empty + from + " - " + to;
             }
 
-            // A negated criterion describes itself only as "Not" and omits the ranges.
-            return "Not";
+            // A negated criterion puts "Not" before the ranges.
+            return "Not " + from + " - " + to;
         }
     }
 }
