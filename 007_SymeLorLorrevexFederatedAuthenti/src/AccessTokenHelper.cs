@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Security.Claims;
+using System.Threading;
 using System.Threading.Tasks;
 using SymeLor.Lorrevex.FederatedAuthentication.Client.Options;
 using SymeLor.Lorrevex.FederatedAuthentication.CrossCutting;
@@ -26,6 +27,8 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.Client
 
         private static TokenValidationParameters _tokenValidationParameters = null;
         private static string _tokenValidationServer = null;
+        // Held while the server and its parameters are checked, fetched and used, so they stay a pair.
+        private static readonly SemaphoreSlim _tokenValidationLock = new SemaphoreSlim(1, 1);
 
         /// <summary>
         /// Get access token for client on behalf of user
@@ -223,6 +226,7 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.Client
                 return new ValidateTokenResult(success: false, errorMessage: "Token is empty");
             }
 
+            await _tokenValidationLock.WaitAsync();
             try
             {
                 if (_tokenValidationParameters == null || !string.Equals(_tokenValidationServer, 
@@ -258,6 +262,10 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.Client
             {
                 Logger.Error("Token validation error", ex);
                 return new ValidateTokenResult(success: false, errorMessage: ex.Message);
+            }
+            finally
+            {
+                _tokenValidationLock.Release();
             }
         }
     }

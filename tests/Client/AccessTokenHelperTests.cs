@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using SymeLor.Lorrevex.FederatedAuthentication.Client;
 using SymeLor.Lorrevex.FederatedAuthentication.Client.Options;
@@ -69,6 +70,25 @@ namespace Components.Tests.Client
             Assert.False((await AccessTokenHelper.ValidateTokenAsync(unreachable, token)).Success);
             Assert.Equal("ServerAddress is empty", (await AccessTokenHelper.ValidateTokenAsync("", token)).ErrroMessage);
             Assert.Equal("Token is empty", (await AccessTokenHelper.ValidateTokenAsync(_server, null)).ErrroMessage);
+        }
+
+        [Fact]
+        public async Task TokensOfTwoServersValidatedAtOnceEachValidateAgainstTheirOwnServer()
+        {
+            using (var other = new TokenServiceFixture())
+            {
+                var servers = new[] { _server, other.ServerAddress };
+                var tokens = await Task.WhenAll(servers.Select(async server => (await AccessTokenHelper.GetAsync(server, "media-client", "media-secret", "media")).Token));
+
+                for (var round = 0; round < 5; round++)
+                {
+                    var results = await Task.WhenAll(Enumerable.Range(0, 10).Select(i => AccessTokenHelper.ValidateTokenAsync(servers[i % 2], tokens[i % 2])));
+                    // The last of them named the second server; a call for it alone reads what they left cached.
+                    var after = await AccessTokenHelper.ValidateTokenAsync(servers[1], tokens[1]);
+
+                    Assert.All(results.Concat(new[] { after }), result => Assert.True(result.Success, result.ErrroMessage));
+                }
+            }
         }
     }
 }
