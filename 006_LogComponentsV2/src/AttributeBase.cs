@@ -67,12 +67,10 @@ namespace LogComponentsV2
         /// </summary>
         public void AddAttribute(string name, object value)
         {
-            if (_attributes.ContainsKey(name))
+            if (!_attributes.TryAdd(name, CreateAttributeEntry(value)))
             {
                 throw new InvalidOperationException($"Unable to add attribute '{name}' key already exists!");
             }
-
-            _attributes.TryAdd(name, CreateAttributeEntry(value));
         }
         /// <summary>
         /// Order is one past the highest order held, so after removals a new entry still sorts last.

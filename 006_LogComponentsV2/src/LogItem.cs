@@ -15,8 +15,7 @@ namespace LogComponentsV2
         public string Value { get; set; }
 
         /// <summary>
-        /// The lock only covers reading the field; the list that comes back is the live one and is
-        /// enumerated without the lock.
+        /// A copy taken under the lock, so it can be enumerated while children are added or removed.
         /// </summary>
         public IEnumerable<LogItem> ChildItems
         {
@@ -24,7 +23,7 @@ namespace LogComponentsV2
             {
                 lock (_childItemsLock)
                 {
-                    return _childItems;
+                    return _childItems.ToList();
                 }
             }
             protected set
@@ -63,7 +62,7 @@ namespace LogComponentsV2
         public LogItem AddChildItem(string itemName)
         {
             if (itemName == null) throw new ArgumentNullException(nameof(itemName));
-            if (itemName.Length == 0) throw new ArgumentException($"Parameter {itemName} can not empty", nameof(itemName));
+            if (itemName.Length == 0) throw new ArgumentException($"Parameter {nameof(itemName)} can not empty", nameof(itemName));
             var logItem = new LogItem(itemName);
 
             lock (_childItemsLock)
