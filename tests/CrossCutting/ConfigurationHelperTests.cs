@@ -42,16 +42,7 @@ namespace Components.Tests.CrossCutting
             // Each round starts from an empty cache in a domain of its own.
             for (var round = 0; round < 3; round++)
             {
-                var domain = AppDomain.CreateDomain("lookup", null, AppDomain.CurrentDomain.SetupInformation);
-                try
-                {
-                    domain.DoCallBack(LookUpSharedSettingsAtOnce);
-                    Assert.Null(domain.GetData("error"));
-                }
-                finally
-                {
-                    AppDomain.Unload(domain);
-                }
+                Assert.Null(RunInNewDomain(AppDomain.CurrentDomain.SetupInformation, LookUpSharedSettingsAtOnce, "error"));
             }
         }
 
@@ -88,15 +79,21 @@ namespace Components.Tests.CrossCutting
             var config = Path.Combine(Path.GetTempPath(), "epm-enabled.config");
             File.WriteAllText(config, "<configuration><appSettings><add key=\"EpmConnectionEnabled\" value=\"true\" /></appSettings>"
                 + "<connectionStrings><add name=\"EpmConnection\" connectionString=\"Server=epm2\" /></connectionStrings></configuration>");
-            var domain = AppDomain.CreateDomain("epm", null, new AppDomainSetup
-            {
-                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
-                ConfigurationFile = config
-            });
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+            Assert.Equal("Server=epm2", RunInNewDomain(setup, ReadEpmConnectionString, "epm"));
+        }
+
+        /// <summary>
+        /// Runs the callback in a new domain, with a cache of its own, and gives back the data it set
+        /// under the name.
+        /// </summary>
+        private static object RunInNewDomain(AppDomainSetup setup, CrossAppDomainDelegate callback, string name)
+        {
+            var domain = AppDomain.CreateDomain(name, null, setup);
             try
             {
-                domain.DoCallBack(ReadEpmConnectionString);
-                Assert.Equal("Server=epm2", domain.GetData("epm"));
+                domain.DoCallBack(callback);
+                return domain.GetData(name);
             }
             finally
             {
