@@ -10,7 +10,7 @@ using SymeLor.Lorrevex.FederatedAuthentication.CrossCutting.Identity;
 namespace Examples
 {
     /// <summary>
-    /// 002: prints the federatedAuthentication section of App.config, reads a password without
+    /// SymeLor.Lorrevex.FederatedAuthentication.CrossCutting: prints the federatedAuthentication section of App.config, reads a password without
     /// echoing it and reads claims from JSON.
     /// </summary>
     internal static class CrossCuttingExample

@@ -8,7 +8,7 @@ using LogComponentsV2.Log4net;
 namespace Examples
 {
     /// <summary>
-    /// 001 and 006: logs through a scope, a performance scope and a LogObject into the rolling file
+    /// LogComponentsV2.Log4net and LogComponentsV2: logs through a scope, a performance scope and a LogObject into the rolling file
     /// that App.config sets up.
     /// </summary>
     internal static class LoggingExample

@@ -7,7 +7,7 @@ using PELRINEX.DDC.Media.Contracts;
 namespace Examples
 {
     /// <summary>
-    /// 003: serializes a dispo result to XML as WCF would, reads it back and prints what arrived.
+    /// PELRINEX.DDC.Media.Contracts: serializes a dispo result to XML as WCF would, reads it back and prints what arrived.
     /// </summary>
     internal static class MediaExample
     {

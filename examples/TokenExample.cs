@@ -5,7 +5,7 @@ using SymeLor.Lorrevex.FederatedAuthentication.CrossCutting;
 namespace Examples
 {
     /// <summary>
-    /// 007: asks the token service for an access token, for the client or on behalf of a user, and
+    /// SymeLor.Lorrevex.FederatedAuthentication.Client: asks the token service for an access token, for the client or on behalf of a user, and
     /// validates it against the service's discovery document.
     /// </summary>
     internal static class TokenExample

@@ -7,7 +7,7 @@ using PELRINEX.DDC.VSC.Contracts.Model.Search;
 namespace Examples
 {
     /// <summary>
-    /// 004: writes a broadcast search and a broadcast list as XML, reads them back and prints them.
+    /// PELRINEX.DDC.VSC.Contracts: writes a broadcast search and a broadcast list as XML, reads them back and prints them.
     /// </summary>
     internal static class VscExample
     {

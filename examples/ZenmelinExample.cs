@@ -6,7 +6,7 @@ using Zenmelin.PackageIntegration.Contracts;
 namespace Examples
 {
     /// <summary>
-    /// 005: applies the package named on the command line through the mock integrator.
+    /// Zenmelin: applies the package named on the command line through the mock integrator.
     /// </summary>
     internal static class ZenmelinExample
     {

@@ -1,7 +1,8 @@
 // Stand-in for ConfigurationManager<T> and OpenIdConnectConfiguration of the OpenID Connect
 // protocol package (namespace Microsoft.IdentityModel.Protocols), which no registry serves in the
-// version 007 is written against. Reads the discovery document at its address and the key set it
-// points to; the key set is parsed by the served Microsoft.IdentityModel.Tokens.
+// version the federated-authentication client is written against. Reads the discovery document at
+// its address and the key set it points to; the key set is parsed by the served
+// Microsoft.IdentityModel.Tokens.
 using System.Net.Http;
 using System.Threading.Tasks;
 using Microsoft.IdentityModel.Tokens;

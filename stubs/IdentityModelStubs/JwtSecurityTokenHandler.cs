@@ -1,6 +1,7 @@
 // Stand-in for JwtSecurityTokenHandler and TokenValidationParameters of the JWT package in the
-// version 007 is written against (namespace System.IdentityModel.Tokens), which no registry serves.
-// Validation is handed on to the served System.IdentityModel.Tokens.Jwt.
+// version the federated-authentication client is written against (namespace
+// System.IdentityModel.Tokens), which no registry serves. Validation is handed on to the served
+// System.IdentityModel.Tokens.Jwt.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Security.Claims;

@@ -1,5 +1,6 @@
 // Stand-in for the token and XML extensions of the IdentityModel extensions package (namespace
-// IdentityModel.Extensions), which no registry serves in the version 007 is written against.
+// IdentityModel.Extensions), which no registry serves in the version the federated-authentication
+// client is written against.
 using System.IdentityModel.Tokens;
 using System.Text;
 using System.Xml;

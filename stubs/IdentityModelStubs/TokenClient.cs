@@ -1,6 +1,6 @@
 // Stand-in for TokenClient of the IdentityModel client package (namespace IdentityModel.Client),
-// which no registry serves in the version 007 is written against. Posts the OAuth token request
-// form to the token endpoint it was given.
+// which no registry serves in the version the federated-authentication client is written against.
+// Posts the OAuth token request form to the token endpoint it was given.
 using System;
 using System.Collections.Generic;
 using System.Linq;

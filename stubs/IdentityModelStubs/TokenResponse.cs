@@ -1,5 +1,6 @@
 // Stand-in for TokenResponse of the IdentityModel client package (namespace IdentityModel.Client),
-// which no registry serves in the version 007 is written against: the token endpoint's answer.
+// which no registry serves in the version the federated-authentication client is written against:
+// the token endpoint's answer.
 using System.Net;
 using Newtonsoft.Json.Linq;
 
