@@ -78,7 +78,7 @@ namespace LogComponentsV2.Log4net
 
                 this.StaticLogFileName = true;
 
-                this.DateTimeStrategy = new InternalUniveralDateTimeStrategy();
+                this.DateTimeStrategy = new InternalUniversalDateTimeStrategy();
             }
 
             // Must run last so the file name and rolling settings above are applied when the file
@@ -90,7 +90,7 @@ namespace LogComponentsV2.Log4net
         /// In stead of working with Localtime for file rolling, work with UTC-time.
         /// This is necessary because additional properties are run through an IPatternConverter, which applies local time.
         /// </summary>
-        private class InternalUniveralDateTimeStrategy : IDateTime
+        private class InternalUniversalDateTimeStrategy : IDateTime
         {
             public DateTime Now
             {

@@ -11,53 +11,52 @@ namespace LogComponentsV2.Log4net
     {
         public static void Fatal(this ILog log, LogObject logObject)
         {
-            // The cast selects the ILog overload, avoiding a recursive call to this extension.
-            log.Fatal((object)logObject);
+            log.Fatal(logObject);
         }
 
         public static void Fatal(this ILog log, LogObject logObject, Exception exception)
         {
-            log.Fatal((object)logObject, exception);
+            log.Fatal(logObject, exception);
         }
 
         public static void Error(this ILog log, LogObject logObject)
         {
-            log.Error((object)logObject);
+            log.Error(logObject);
         }
 
         public static void Error(this ILog log, LogObject logObject, Exception exception)
         {
-            log.Error((object)logObject, exception);
+            log.Error(logObject, exception);
         }
 
         public static void Warn(this ILog log, LogObject logObject)
         {
-            log.Warn((object)logObject);
+            log.Warn(logObject);
         }
 
         public static void Warn(this ILog log, LogObject logObject, Exception exception)
         {
-            log.Warn((object)logObject, exception);
+            log.Warn(logObject, exception);
         }
 
         public static void Info(this ILog log, LogObject logObject)
         {
-            log.Info((object)logObject);
+            log.Info(logObject);
         }
 
         public static void Info(this ILog log, LogObject logObject, Exception exception)
         {
-            log.Info((object)logObject, exception);
+            log.Info(logObject, exception);
         }
 
         public static void Debug(this ILog log, LogObject logObject)
         {
-            log.Debug((object)logObject);
+            log.Debug(logObject);
         }
 
         public static void Debug(this ILog log, LogObject logObject, Exception exception)
         {
-            log.Debug((object)logObject, exception);
+            log.Debug(logObject, exception);
         }
     }
 }

@@ -50,11 +50,11 @@ namespace LogComponentsV2.Log4net
             {
                 // Each frame reads like "at Namespace.Type.Method(args)"; the second token is the
                 // qualified method name.
-                var str = stackTraceFrames[i].Split(new[] { " ", "<>", "(", ")" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                var ndx = str.LastIndexOf(".", StringComparison.Ordinal);
-                if (ndx > 0)
+                var qualifiedMethodName = stackTraceFrames[i].Split(new[] { " ", "<>", "(", ")" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                var lastDotIndex = qualifiedMethodName.LastIndexOf(".", StringComparison.Ordinal);
+                if (lastDotIndex > 0)
                 {
-                    fullname = str.Substring(0, ndx).TrimEnd('.');
+                    fullname = qualifiedMethodName.Substring(0, lastDotIndex).TrimEnd('.');
 
                     // The first non-Environment frame triggers the skip; the loop increment adds
                     // one more, so i advances by two in total.

@@ -69,10 +69,10 @@ namespace LogComponentsV2.Log4net
             var currentTypeNamespace = MethodBase.GetCurrentMethod().DeclaringType?.Namespace ?? string.Empty;
             var stackTrace = new StackTrace();
             var stackFrames = stackTrace.GetFrames();
-            var act = stackTrace.GetFrame(0).GetMethod();
+            var currentMethod = stackTrace.GetFrame(0).GetMethod();
             // Frame 0 is this method; without a declaring type no comparison is possible, and
             // callers then dereference null.
-            if (act.DeclaringType == null)
+            if (currentMethod.DeclaringType == null)
             {
                 return null;
             }
@@ -84,7 +84,7 @@ namespace LogComponentsV2.Log4net
                     method = stackFrame.GetMethod(),
                 })
                 .Where(v => v.method.DeclaringType != null)
-                .Where(v => v.method.DeclaringType.FullName != act.DeclaringType.FullName)
+                .Where(v => v.method.DeclaringType.FullName != currentMethod.DeclaringType.FullName)
                 .Where(v => !v.method.DeclaringType.FullName?.Contains(currentTypeNamespace) ?? false)
                 .Where(v => !v.method.DeclaringType.FullName?.Contains("System.Diagnostic") ?? true)
                 .Select(v => v.stackFrame.GetMethod())

@@ -31,7 +31,7 @@ namespace LogComponentsV2
         /// </summary>
         public IReadOnlyDictionary<string, object> Attributes
         {
-            get { return CreatedOrderedDictionary(); }
+            get { return CreateOrderedDictionary(); }
             protected set { SetAttributes(value); }
         }
 
@@ -49,7 +49,7 @@ namespace LogComponentsV2
             Attributes = attributes != null ? new ReadOnlyDictionary<string, object>(attributes) : null;
         }
 
-        private IReadOnlyDictionary<string, object> CreatedOrderedDictionary()
+        private IReadOnlyDictionary<string, object> CreateOrderedDictionary()
         {
             var dict = new Dictionary<string, object>();
             // OrderBy is stable, so entries that share an Order come out in the dictionary's own

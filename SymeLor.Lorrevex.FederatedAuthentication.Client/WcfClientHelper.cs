@@ -100,9 +100,7 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.Client
 
             var xml = IdentityModel.Extensions.SecurityTokensExtensions.ToTokenXmlString(token);
 
-            var genericToken = new GenericXmlSecurityToken(XElement.Parse(xml).ToXmlElement(), null, DateTime.Now, DateTime.Now.AddHours(1), null, null, null);
-
-            return genericToken;
+            return new GenericXmlSecurityToken(XElement.Parse(xml).ToXmlElement(), null, DateTime.Now, DateTime.Now.AddHours(1), null, null, null);
         }
     }
 }

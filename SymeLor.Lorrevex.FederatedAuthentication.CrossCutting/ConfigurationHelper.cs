@@ -91,11 +91,11 @@ namespace SymeLor.Lorrevex.FederatedAuthentication.CrossCutting
 
     public static bool EpmConnectionEnabled
     {
-      get { return ConfigurationHelper.GetAppSettingsValue<bool>("EpmConnectionEnabled", false); }
+      get { return ConfigurationHelper.GetAppSettingsValue<bool>(FedAuthConstants.EpmConnectionEnabledName, false); }
     }
     public static string EpmConnectionString
     {
-      get { return ConfigurationHelper.HasConnectionString("EpmConnection") ? ConfigurationHelper.GetConnectionString("EpmConnection") : null; }
+      get { return ConfigurationHelper.HasConnectionString(FedAuthConstants.EpmConnectionStringName) ? ConfigurationHelper.GetConnectionString(FedAuthConstants.EpmConnectionStringName) : null; }
     }
 
     /// <summary>

@@ -31,7 +31,7 @@ namespace PELRINEX.DDC.VSC.Contracts.Model
         /// </summary>
         /// <param name="filter">The filter value.</param>
         public TargetGroup(string filter)
-            : this(filter, (string)null)
+            : this(filter, null)
         {
         }
 

@@ -26,7 +26,7 @@ namespace PELRINEX.DDC.VSC.Contracts.Model.Codebook
         /// The backing field of the Property <see cref="HierarchyId"/>.
         /// </summary>
         [NonSerialized]
-        private int _HierarchyId;
+        private int _hierarchyId;
 
         /// <summary>
         /// Gets or sets a list of hierarchy items recursively for internal purposes.
@@ -60,12 +60,12 @@ namespace PELRINEX.DDC.VSC.Contracts.Model.Codebook
             get
             {
                 // NonSerialized as well, so this reads 0 after binary deserialisation.
-                return _HierarchyId;
+                return _hierarchyId;
             }
 
             set
             {
-                _HierarchyId = value;
+                _hierarchyId = value;
             }
         }
 

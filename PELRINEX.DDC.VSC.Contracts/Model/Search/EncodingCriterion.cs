@@ -92,7 +92,7 @@ namespace PELRINEX.DDC.VSC.Contracts.Model.Search
             if (!Negated)
             {
                 // Gives "from - to", e.g. "05 12 00 03 - 09 12 00 07".
-                return string.Empty + from + " - " + to;
+                return from + " - " + to;
             }
 
             // A negated criterion puts "Not" before the ranges.
